@@ -79,6 +79,7 @@ namespace UnityEngine {
 		public static void Frame(float deltaTime) {
 			Time.deltaTime = deltaTime;
 			List<MonoBehaviour> behaviours = scene.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+			started.IntersectWith(behaviours);
 			foreach (MonoBehaviour b in behaviours.Where(started.Add)) Call(b, "Start");
 			foreach (MonoBehaviour b in behaviours) Call(b, "Update");
 			Input.keysDown.Clear();
