@@ -86,13 +86,11 @@ public class InputScript : MonoBehaviour {
 
 			//Right left
 			if (lastYAxis != Input.GetAxis("CustomVer")){
-				// lastYAxis is updated only when a scratch fires, so other changes are compared
-				// against the old value again next frame.
 				if (Input.GetAxisRaw("CustomVer") == 1 || Input.GetAxisRaw("CustomVer") == -0.5){
-					lastYAxis = Input.GetAxis("CustomVer");
 					AddScratch();
 				}
 			}
+			lastYAxis = Input.GetAxis("CustomVer");
 		}
 		
 	}

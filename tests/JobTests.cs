@@ -32,6 +32,10 @@ public class JobTests {
 		Input.axes["CustomHol"] = -1;
 		Assert.Equal(" scratch (-6.0, 4.5, 0.0) white (6.0, 5.0, 0.0)", Frame());
 		Assert.Equal(" scratch (-6.0, 4.0, 0.0) white (6.0, 4.5, 0.0)", Frame());
+		Input.axes["CustomVer"] = 0;
+		Frame();
+		Input.axes["CustomVer"] = 1;
+		Assert.Equal(" scratch (-6.0, 3.0, 0.0) white (6.0, 3.5, 0.0) scratch (-6.0, 5.0, 0.0)", Frame());
 	}
 
 	[Fact]
