@@ -19,15 +19,15 @@ public class InputScript : MonoBehaviour {
 	private string inputType;
 	private ArrayList axis = new ArrayList();
 	private ArrayList axisR = new ArrayList();
-	private Hashtable h;
+	private Hashtable keyMap;
 	/// <summary>
 	/// Keys "1" to "7" are the note lanes; start and select only land in keyPressed.
 	/// </summary>
-	private Hashtable hp = new Hashtable(){
+	private Hashtable premiumKeyMap = new Hashtable(){
 		{"1",KeyCode.JoystickButton0},{"2",KeyCode.JoystickButton1},{"3",KeyCode.JoystickButton2},
 		{"4",KeyCode.JoystickButton3},{"5",KeyCode.JoystickButton4},{"6",KeyCode.JoystickButton5},
 		{"7",KeyCode.JoystickButton6},{"start",KeyCode.JoystickButton8},{"select",KeyCode.JoystickButton9}};
-	private Hashtable hn = new Hashtable(){
+	private Hashtable normalKeyMap = new Hashtable(){
 		{"1",KeyCode.JoystickButton2},{"2",KeyCode.JoystickButton6},{"3",KeyCode.JoystickButton1},
 		{"4",KeyCode.JoystickButton7},{"5",KeyCode.JoystickButton0},{"6",KeyCode.JoystickButton4},
 		{"7",KeyCode.JoystickButton19},{"start",KeyCode.JoystickButton8},{"select",KeyCode.JoystickButton9}};
@@ -52,16 +52,16 @@ public class InputScript : MonoBehaviour {
 		//key
 		ArrayList keyPressed = new ArrayList();
 		for (int i=1; i<=7; i++){
-			// The cast fails if h lacks a key, so both layouts must define "1" to "7", start and
+			// The cast fails if keyMap lacks a key, so both layouts must define "1" to "7", start and
 			// select.
-			KeyCode tmpk = (KeyCode)h[i.ToString()];
+			KeyCode tmpk = (KeyCode)keyMap[i.ToString()];
 			if (Input.GetKeyDown(tmpk)){
 				AddKey(i);
 				keyPressed.Add(i.ToString());
 			}
 		}
 		foreach(string buttonName in new ArrayList{"start","select"}){
-			KeyCode tmpk = (KeyCode)h[buttonName];
+			KeyCode tmpk = (KeyCode)keyMap[buttonName];
 			if (Input.GetKeyDown(tmpk)){
 				keyPressed.Add(buttonName);
 			}
@@ -116,11 +116,11 @@ public class InputScript : MonoBehaviour {
 	public void SetInputType(string type){
 		inputType = type;
 		if (inputType == "premium"){
-			h = hp;
+			keyMap = premiumKeyMap;
 			premiumButton.GetComponent<Image>().color = Color.red;
 			normalButton.GetComponent<Image>().color = Color.white;
 		}else{
-			h = hn;
+			keyMap = normalKeyMap;
 			normalButton.GetComponent<Image>().color = Color.red;
 			premiumButton.GetComponent<Image>().color = Color.white;
 		}
