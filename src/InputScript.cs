@@ -54,15 +54,13 @@ public class InputScript : MonoBehaviour {
 		for (int i=1; i<=7; i++){
 			// The cast fails if keyMap lacks a key, so both layouts must define "1" to "7", start and
 			// select.
-			KeyCode tmpk = (KeyCode)keyMap[i.ToString()];
-			if (Input.GetKeyDown(tmpk)){
+			if (Input.GetKeyDown((KeyCode)keyMap[i.ToString()])){
 				AddKey(i);
 				keyPressed.Add(i.ToString());
 			}
 		}
 		foreach(string buttonName in new ArrayList{"start","select"}){
-			KeyCode tmpk = (KeyCode)keyMap[buttonName];
-			if (Input.GetKeyDown(tmpk)){
+			if (Input.GetKeyDown((KeyCode)keyMap[buttonName])){
 				keyPressed.Add(buttonName);
 			}
 		}
@@ -78,9 +76,8 @@ public class InputScript : MonoBehaviour {
 			Debug.Log(Input.GetAxis("CustomHol"));
 			//Left
 			if (lastXAxis != Input.GetAxis("CustomHol") && Input.GetAxis("CustomHol") == -1){
-				int i = 7;
-				AddKey(i);
-				keyPressed.Add(i.ToString());
+				AddKey(7);
+				keyPressed.Add("7");
 			}
 			lastXAxis = Input.GetAxis("CustomHol");
 
